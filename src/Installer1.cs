@@ -14,20 +14,21 @@ namespace InstallerClass
 
             // The "dir" parameter is concatenated directly with the file name, so it must end with
             // a path separator; if it is missing, the path is just the bare file name.
-            System.Diagnostics.Process p = System.Diagnostics.Process.Start(Context.Parameters["dir"] + "eDocuToolInstall.exe");
-
-            p.WaitForExit();            // 終了するまで待機
-            // Only exit code 0 counts as success; any other code aborts the install.
-            if (p.ExitCode == 0)
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(Context.Parameters["dir"] + "eDocuToolInstall.exe"))
             {
-                return;
-            }
-            else
-            {
-                // Throwing InstallException makes the installer fail and roll back; the exit code
-                // is appended to the message.
-                System.Configuration.Install.InstallException iex = new System.Configuration.Install.InstallException("インストール中にエラーが発生しました。0" + p.ExitCode.ToString());
-                throw iex;
+                p.WaitForExit();            // 終了するまで待機
+                // Only exit code 0 counts as success; any other code aborts the install.
+                if (p.ExitCode == 0)
+                {
+                    return;
+                }
+                else
+                {
+                    // Throwing InstallException makes the installer fail and roll back; the exit code
+                    // is appended to the message.
+                    System.Configuration.Install.InstallException iex = new System.Configuration.Install.InstallException("インストール中にエラーが発生しました。0" + p.ExitCode.ToString());
+                    throw iex;
+                }
             }
 
         }
