@@ -26,8 +26,7 @@ namespace InstallerClass
                 {
                     // Throwing InstallException makes the installer fail and roll back; the exit code
                     // is appended to the message.
-                    System.Configuration.Install.InstallException iex = new System.Configuration.Install.InstallException("インストール中にエラーが発生しました。0" + p.ExitCode.ToString());
-                    throw iex;
+                    throw new InstallException("インストール中にエラーが発生しました。0" + p.ExitCode.ToString());
                 }
             }
 
